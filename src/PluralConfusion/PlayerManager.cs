@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PlayerManager : MonoBehaviour
+{
+    public KeyCode button;
+    public Transform LeftExit;
+    public Transform RightExit;
+    void Start(){
+    }
+    void OnTriggerStay(Collider other)
+    {
+
+      if(Input.GetKeyDown("right"))
+      {
+          if(other.transform.position[0]>0)
+          {
+              other.gameObject.transform.Rotate(0,90,0);
+              other.gameObject.transform.position = Vector3.MoveTowards(transform.position, RightExit.position, 0.5f* Time.deltaTime);
+          }
+      }
+      if(Input.GetKeyDown("left"))
+      {
+          if(other.transform.position[0]<0)
+          {
+              other.gameObject.transform.Rotate(0,-90,0);
+              other.gameObject.transform.position = Vector3.MoveTowards(transform.position, LeftExit.position, 0.5f* Time.deltaTime);
+          }
+      }
+    }
+}
