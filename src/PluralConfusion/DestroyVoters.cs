@@ -14,6 +14,7 @@ public class DestroyVoters : MonoBehaviour
                 }
             case "Saboteur": {
                 UIManager.counter +=10;
+                UIManager.UpdateText(UIManager.counter);
                 Destroy(other.gameObject);
                 break;
                 }
