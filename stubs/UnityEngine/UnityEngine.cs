@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: what Plural Confusion calls, and no rendering.
+// Stands in for the Unity engine: only what Plural Confusion calls; renders nothing.
 using System;
 using System.Collections.Generic;
 using System.Linq;
