@@ -65,7 +65,7 @@ public class GameTests
     public void ClockRunsAndFiguresQueue()
     {
         (UIManager.timerNum, UIManager.lifeNum, UIManager.counter) = (0, 0, 7);
-        Assert.Equal("Score : 0 | 99 | 02 | 01 | 5 | Voter 2.0 4.0 | Criminal 2.0 3.0 | Voter -2.0 2.0 | Saboteur 2.0 1.0", Play("Level1", "", "", "", ""));
+        Assert.Equal("Score : 0 | 96 | 02 | 01 | 5 | Voter 2.0 4.0 | Criminal 2.0 3.0 | Voter -2.0 2.0 | Saboteur 2.0 1.0", Play("Level1", "", "", "", ""));
         Assert.Equal((5, 0), (UIManager.lifeNum, UIManager.counter));
     }
 
@@ -91,12 +91,12 @@ public class GameTests
     }
 
     [Theory]
-    [InlineData(0, 2, 5, "Score : 6 | 100 | 01 | 00 | 5 | Voter 2.0 1.0")]
-    [InlineData(1, 2, 5, "Score : 4 | 100 | 01 | 00 | 5 | Voter 2.0 1.0")]
+    [InlineData(0, 2, 5, "Score : 6 | 99 | 01 | 00 | 5 | Voter 2.0 1.0")]
+    [InlineData(1, 2, 5, "Score : 4 | 99 | 01 | 00 | 5 | Voter 2.0 1.0")]
     [InlineData(2, 2, 5, "Score : 0 | 0 | 00 | 00 | 0 | GAME OVER")]
-    [InlineData(0, 4, 5, "Score : 0 | 100 | 01 | 00 | 4 | Voter 2.0 1.0")]
-    [InlineData(1, 4, 5, "Score : 0 | 100 | 01 | 00 | 5 | Voter 2.0 1.0")]
-    [InlineData(2, 4, 5, "Score : 15 | 100 | 01 | 00 | 5 | Voter 2.0 1.0")]
+    [InlineData(0, 4, 5, "Score : 0 | 99 | 01 | 00 | 4 | Voter 2.0 1.0")]
+    [InlineData(1, 4, 5, "Score : 0 | 99 | 01 | 00 | 5 | Voter 2.0 1.0")]
+    [InlineData(2, 4, 5, "Score : 15 | 99 | 01 | 00 | 5 | Voter 2.0 1.0")]
     [InlineData(0, 4, 0, "Score : 0 | 100 | 00 | 00 | 5 | GAME OVER")]
     public void BoothsAndExitsCountEachFigure(int type, float x, int lives, string screen)
     {

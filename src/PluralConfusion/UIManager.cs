@@ -68,7 +68,7 @@ public class UIManager : MonoBehaviour
         }
         else
         {
-            timerNum-= Time.deltaTime *15;
+            timerNum-= 1f;
             timer.text = Mathf.RoundToInt(timerNum).ToString();
         }
     }
