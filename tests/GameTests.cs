@@ -86,8 +86,8 @@ public class GameTests
         Play("Level1");
         Place(1, 2, 5);
         Place(1, -2, 5);
-        Assert.Contains("| Criminal 2.5 5.5 | Criminal -2.0 6.0 |", Play("right"));
-        Assert.Contains("| Criminal 2.9 6.0 | Criminal -2.5 6.5 |", Play("left"));
+        Assert.Contains("| Criminal 3.0 5.0 | Criminal -2.0 6.0 |", Play("right"));
+        Assert.Contains("| 5 | Criminal -2.9 5.7 |", Play("left"));
     }
 
     [Theory]

@@ -16,7 +16,7 @@ public class PlayerManager : MonoBehaviour
           if(other.transform.position[0]>0)
           {
               other.gameObject.transform.Rotate(0,90,0);
-              other.gameObject.transform.position = Vector3.MoveTowards(other.transform.position, RightExit.position, 0.5f* Time.deltaTime);
+              other.GetComponent<VoterBehaviour>().SetVotingBooth(RightExit);
           }
       }
       if(Input.GetKeyDown("left"))
@@ -24,7 +24,7 @@ public class PlayerManager : MonoBehaviour
           if(other.transform.position[0]<0)
           {
               other.gameObject.transform.Rotate(0,-90,0);
-              other.gameObject.transform.position = Vector3.MoveTowards(other.transform.position, LeftExit.position, 0.5f* Time.deltaTime);
+              other.GetComponent<VoterBehaviour>().SetVotingBooth(LeftExit);
           }
       }
     }
