@@ -13,7 +13,6 @@ public static class Program
     public static void Main(string[] args)
     {
         SceneManager.sceneBuilder = Build;
-        UnityEngine.Random.InitState(args.Length > 0 ? int.Parse(args[0]) : Environment.TickCount);
         SceneManager.LoadScene("Menu");
         string line;
         while (!Application.hasQuit && (line = Console.ReadLine()) != null)
