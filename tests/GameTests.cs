@@ -87,7 +87,7 @@ public class GameTests
         Place(1, 2, 5);
         Place(1, -2, 5);
         Assert.Contains("| Criminal 3.0 5.0 | Criminal -2.0 6.0 |", Play("right"));
-        Assert.Contains("| 5 | Criminal -2.9 5.7 |", Play("left"));
+        Assert.Contains("| 5 | Criminal -2.9 5.8 |", Play("left"));
     }
 
     [Theory]

@@ -6,12 +6,22 @@ public class PlayerManager : MonoBehaviour
     public KeyCode button;
     public Transform LeftExit;
     public Transform RightExit;
+    bool right, left, turnRight, turnLeft;
     void Start(){
+    }
+    void Update()
+    {
+        right |= Input.GetKeyDown("right");
+        left |= Input.GetKeyDown("left");
+    }
+    void FixedUpdate()
+    {
+        (turnRight, turnLeft, right, left) = (right, left, false, false);
     }
     void OnTriggerStay(Collider other)
     {
 
-      if(Input.GetKeyDown("right"))
+      if(turnRight)
       {
           if(other.transform.position[0]>0)
           {
@@ -19,7 +29,7 @@ public class PlayerManager : MonoBehaviour
               other.GetComponent<VoterBehaviour>().SetVotingBooth(RightExit);
           }
       }
-      if(Input.GetKeyDown("left"))
+      if(turnLeft)
       {
           if(other.transform.position[0]<0)
           {

@@ -185,6 +185,7 @@ namespace UnityEngine.SceneManagement
                 behaviour.started = true;
                 behaviour.Send("Start");
             }
+            Behaviours().ForEach(b => b.Send("FixedUpdate"));
             var touching = Active().Where(o => o.GetComponent<Rigidbody>() != null).SelectMany(body => Active().Where(box => Inside(body, box)).Select(box => (box, body))).ToHashSet();
             foreach (var (box, body) in touching)
             {
