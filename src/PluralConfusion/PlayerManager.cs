@@ -23,7 +23,7 @@ public class PlayerManager : MonoBehaviour
 
       if(turnRight)
       {
-          if(other.transform.position[0]>0)
+          if(other.transform.position.x>0)
           {
               other.gameObject.transform.Rotate(0,90,0);
               other.GetComponent<VoterBehaviour>().SetVotingBooth(RightExit);
@@ -31,7 +31,7 @@ public class PlayerManager : MonoBehaviour
       }
       if(turnLeft)
       {
-          if(other.transform.position[0]<0)
+          if(other.transform.position.x<0)
           {
               other.gameObject.transform.Rotate(0,-90,0);
               other.GetComponent<VoterBehaviour>().SetVotingBooth(LeftExit);
