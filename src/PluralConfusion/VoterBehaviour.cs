@@ -16,7 +16,7 @@ public class VoterBehaviour : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        transform.position = Vector3.MoveTowards(transform.position, votingBooth.position, (1.0f-0.5f) * Time.deltaTime);
+        transform.position = Vector3.MoveTowards(transform.position, votingBooth.position, 0.5f * Time.deltaTime);
         m_Animator.SetFloat("Forward", MenuManagement.iLevel, 0.1f, Time.deltaTime);
         if (Input.GetKeyDown(KeyCode.Escape)){
             UIManager.lifeNum = 0;
