@@ -45,7 +45,7 @@ public class UIManager : MonoBehaviour
         timerNum = 100f;
         InvokeRepeating("Timer",1.0f,1.0f);
 
-        //----------Varibleable----------
+        //----------Variables----------
         lifeNum = 5;
         counter = 0;
         voterCount = 0;
