@@ -199,10 +199,7 @@ namespace UnityEngine.SceneManagement
                 }
             }
             contacts = touching;
-            foreach (var behaviour in Behaviours())
-            {
-                behaviour.Send("Update");
-            }
+            Behaviours().ForEach(b => b.Send("Update"));
             for (int i = invocations.Count - 1; i >= 0; i--)
             {
                 var invocation = invocations[i];
